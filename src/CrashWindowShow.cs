@@ -15,6 +15,7 @@ public class CrashWindowShow : MonoBehaviour {
     {
         // Restart the clock fill each time the crash window is shown.
         rewind_timer = 0;
+        is_crashed = true;
     }
 
     void Update()

@@ -93,7 +93,6 @@ public class FinalParking : MonoBehaviour
             // The camera targets the last child, so the spot needs at least one child.
             Camera.main.GetComponent<ParkCamView>().point = transform.GetChild(transform.childCount - 1).gameObject;
             Camera.main.GetComponent<ParkCamView>().enabled = true;
-            StartCoroutine(delay(4f));
             if (gameObject.CompareTag("Park"))
             {
                 boss.park_spots--;
