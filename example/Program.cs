@@ -6,11 +6,11 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
-static class Program {
+public static class Program {
 
 	static void Main () {
 		Engine.sceneBuilder = Scenes.Build;
-		Application.LoadLevel (0);
+		Engine.Load (0);
 		Engine.Run (0.1f);
 		Say ("main menu: scene " + Application.loadedLevel + ", banner shown " + MoPubAds.bannerShown);
 		Find<MainMenu> ().Buttons (0);
@@ -72,7 +72,7 @@ static class Program {
 		Engine.Run (0.1f);
 		Say ("home: scene " + Application.loadedLevel);
 
-		Application.LoadLevel (Scenes.AdTest);
+		Engine.Load (Scenes.AdTest);
 		Engine.Run (0.1f);
 		MyScript ads = Find<MyScript> ();
 		ads.btnEvents ("reward");
@@ -87,7 +87,7 @@ static class Program {
 	/// What the driver and the vehicle physics do on one route group: each checkpoint entered in
 	/// turn, then the spot parked through its ParkEnter and ParkHelpers.
 	/// </summary>
-	static void DriveRoute (Game_Manager game) {
+	public static void DriveRoute (Game_Manager game) {
 		CheckPointManager route = game.checkpoints_list [game.current_checkpoint].GetComponent<CheckPointManager> ();
 		foreach (GameObject point in route.checkPoints) {
 			DriveTo (game.Vehicle, point, true);
@@ -107,7 +107,7 @@ static class Program {
 		}
 	}
 
-	static void DriveTo (GameObject bus, GameObject target, bool enter) {
+	public static void DriveTo (GameObject bus, GameObject target, bool enter) {
 		Vector3 from = bus.transform.position;
 		for (int i = 1; i <= 10; i++) {
 			bus.transform.position = from + (target.transform.position - from) * (i / (enter ? 10f : 20f));

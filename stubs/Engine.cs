@@ -47,7 +47,7 @@ namespace UnityEngine {
 			}
 			Input.keysDown.Clear ();
 			if (nextScene >= 0) {
-				Load ();
+				Load (nextScene);
 			}
 		}
 
@@ -73,8 +73,10 @@ namespace UnityEngine {
 			return objects.SelectMany (o => o.components).OfType<MonoBehaviour> ().Where (b => b.enabled && b.gameObject.activeInHierarchy).ToList ();
 		}
 
-		static void Load () {
-			int index = nextScene;
+		/// <summary>
+		/// Loads the scene at once: every object goes and the scene builder builds the new ones.
+		/// </summary>
+		public static void Load (int index) {
 			nextScene = -1;
 			objects.Clear ();
 			routines.Clear ();
