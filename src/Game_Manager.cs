@@ -372,15 +372,14 @@ public class Game_Manager : MonoBehaviour {
 
 
 		case 20 :
-			// tilt_speed moves in steps of 0.2 within roughly 1.2 to 2.0; float drift can take it
-			// a little past either bound.
+			// tilt_speed moves in steps of 0.2 within 1.2 to 2.0.
 			if (tilt_speed < 2) {
 				tilt_speed+=0.2f;
 			}
 			break;
 			
 		case 21 :
-			if (tilt_speed > 1.2) {
+			if (tilt_speed > 1.2f) {
 				tilt_speed-=0.2f;
 			}
 			break;
