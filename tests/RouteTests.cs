@@ -22,6 +22,18 @@ public class RouteTests : Session {
 		Engine.Run (0.6f);
 	}
 
+	/// <summary>
+	/// The level driven through its three route groups.
+	/// </summary>
+	static Game_Manager Complete (int level) {
+		Game_Manager game = Play (level);
+		for (int i = 0; i < 3; i++) {
+			Program.DriveRoute (game);
+		}
+		Engine.Frame (0.02f);
+		return game;
+	}
+
 	[Fact]
 	public void OnlyTheEnabledCheckPointCounts () {
 		Game_Manager game = Play (0);
@@ -111,11 +123,7 @@ public class RouteTests : Session {
 
 	[Fact]
 	public void CompletedLevelUnlocksTheNextOnce () {
-		Game_Manager game = Play (0);
-		for (int i = 0; i < 3; i++) {
-			Program.DriveRoute (game);
-		}
-		Engine.Frame (0.02f);
+		Game_Manager game = Complete (0);
 		Assert.Equal (5, Shown (game));
 		Assert.Equal (1, PlayerPrefs.GetInt ("level"));
 		Assert.Equal (1, LevelSelection.play_level);
@@ -130,11 +138,7 @@ public class RouteTests : Session {
 
 	[Fact]
 	public void LastLevelHasNoNextLevel () {
-		Game_Manager game = Play (9);
-		for (int i = 0; i < 3; i++) {
-			Program.DriveRoute (game);
-		}
-		Engine.Frame (0.02f);
+		Game_Manager game = Complete (9);
 		Assert.Equal (5, Shown (game));
 		Assert.False (game.next_btn.activeSelf);
 		Assert.Equal (0, PlayerPrefs.GetInt ("level"));
