@@ -94,17 +94,25 @@ public static class Program {
 			Say ($"{route.gameObject.name} {point.name} entered: checkpoint {route.currentCheckPoint} of {route.checkPoints.Length - 1}");
 		}
 		Transform spot = route.checkPoints.Last ().transform;
+		Park (game, spot);
+		Say ($"{spot.gameObject.name} parked: {Spots (game)}, park camera on {Camera.main.GetComponent<ParkCamView> ().point.name}");
+		if (!spot.CompareTag ("Park")) {
+			Engine.Run (4);
+			Say ("4 s later: route group " + game.current_checkpoint + " shown");
+		}
+	}
+
+	/// <summary>
+	/// The bus inside the spot: its ParkEnter and then all four ParkHelpers are entered, and it
+	/// stands there for 0.6 s.
+	/// </summary>
+	public static void Park (Game_Manager game, Transform spot) {
 		Collider bus = game.Vehicle.GetComponent<Collider> ();
 		spot.Find ("ParkEnter").gameObject.SendMessage ("OnTriggerStay", bus);
 		for (int i = 0; i < 4; i++) {
 			spot.Find ("ParkHelper" + i).gameObject.SendMessage ("OnTriggerEnter", bus);
 		}
 		Engine.Run (0.6f);
-		Say ($"{spot.gameObject.name} parked: {Spots (game)}, park camera on {Camera.main.GetComponent<ParkCamView> ().point.name}");
-		if (!spot.CompareTag ("Park")) {
-			Engine.Run (4);
-			Say ("4 s later: route group " + game.current_checkpoint + " shown");
-		}
 	}
 
 	public static void DriveTo (GameObject bus, GameObject target, bool enter) {

@@ -15,11 +15,7 @@ public class RouteTests : Session {
 
 	static void ParkIn (Game_Manager game, FinalParking spot) {
 		Touch (game, spot.gameObject);
-		Touch (game, spot.transform.Find ("ParkEnter").gameObject, "OnTriggerStay");
-		for (int i = 0; i < 4; i++) {
-			Touch (game, spot.transform.Find ("ParkHelper" + i).gameObject);
-		}
-		Engine.Run (0.6f);
+		Program.Park (game, spot.transform);
 	}
 
 	/// <summary>
