@@ -3,19 +3,21 @@ using UnityEngine;
 public class CheckPoint : MonoBehaviour {
 	public bool self;
 	public bool is_enable = false;
+	int slot;
 	// Start is called before the first frame update
 	void Start () {
 		self = false;
+		slot = RewindManager.NewSlot ();
 	}
 
 	// Update is called once per frame
 	void Update () {
-		// While not rewinding, the flag is recorded into slot 0; during rewind it is restored from
-		// the last slot.
+		// While not rewinding, the flag is recorded into this checkpoint's slot; during rewind it is
+		// restored from it.
 		if (!RewindManager.RewindStarted) {
-			RewindManager.MyRewindBool[0] = self;
+			RewindManager.MyRewindBool[slot] = self;
 		} else {
-			self = RewindManager.MyRewindBool[RewindManager.MyRewindBool.Length - 1];
+			self = RewindManager.MyRewindBool[slot];
 		}
 	}
 	public void ChangeTexture (Texture next) {

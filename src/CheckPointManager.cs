@@ -10,8 +10,10 @@ public class CheckPointManager : MonoBehaviour {
 	public float currentCheckPoint;
 	private GameObject arrow;
 	public bool level_succeed;
+	int slot;
 	void Start () {
 		currentCheckPoint = 0;
+		slot = RewindManager.NewSlot ();
 		EnableCheckPoint ();
 	}
 	void EnableCheckPoint () {
@@ -22,9 +24,9 @@ public class CheckPointManager : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (!RewindManager.RewindStarted) {
-			RewindManager.MyRewindFloat[0] = currentCheckPoint;
+			RewindManager.MyRewindFloat[slot] = currentCheckPoint;
 		} else {
-			currentCheckPoint = RewindManager.MyRewindFloat[0];
+			currentCheckPoint = RewindManager.MyRewindFloat[slot];
 		}
 		// The index only advances up to the last slot; for example, with 5 checkpoints it stops at
 		// 4.
@@ -41,7 +43,7 @@ public class CheckPointManager : MonoBehaviour {
 				}
 			}
 
-		} else if (currentCheckPoint == checkPoints.Length && level_succeed == false) {
+		} else if (currentCheckPoint == checkPoints.Length - 1 && level_succeed == false) {
 			level_succeed = true;
 
 		}

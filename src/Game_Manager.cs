@@ -478,13 +478,13 @@ public class Game_Manager : MonoBehaviour {
 			next_btn.SetActive(true);
 		}
 		// All three counts must reach zero; game_successful then stops this block from running
-		// again.
+		// again, and the timer stops.
 		if (pick_spots == 0 && drop_spots == 0 && park_spots == 0 &&game_successful) {
 			parkingBar.SetActive(false);
 			if (level!=9){
-				// Saves the next level as unlocked; this value sets the locks in the level
-				// selection screen.
-				PlayerPrefs.SetInt ("level", level + 1);
+				// Saves the next level as unlocked, unless a later one already is; this value sets
+				// the locks in the level selection screen.
+				PlayerPrefs.SetInt ("level", Mathf.Max (PlayerPrefs.GetInt ("level"), level + 1));
 				LevelSelection.play_level=level+1;
 			}
 			Show_Panels(5);
@@ -493,6 +493,7 @@ public class Game_Manager : MonoBehaviour {
 				MoPubAds.showAd (MoPubAds._interstitialOnGpEndId);
 			}
 			game_successful=false;
+			level_started=false;
 		}
 
 	}

@@ -30,9 +30,11 @@ public class Traffic_RayCast : MonoBehaviour {
         Debug.DrawRay(right_side.transform.position, transform.forward * 50, Color.blue);
 
 
-        // With ||, the right ray is cast only if the left one misses. front_right_info then holds
-        // whichever ray hit. Both rays reach 5 units, while the debug lines are drawn 50 long.
-        if (Physics.Raycast(left.transform.position, left.transform.forward, out front_right_info, 5f) || Physics.Raycast(right.transform.position, right.transform.forward, out front_right_info, 5f))
+        // The right ray is cast unless the left one hits a vehicle. front_right_info then holds
+        // the left hit or, once the right ray is cast, the right one's. Both rays reach 5 units,
+        // while the debug lines are drawn 50 long.
+        bool left_hit = Physics.Raycast(left.transform.position, left.transform.forward, out front_right_info, 5f);
+        if (left_hit && (front_right_info.transform.CompareTag("User") || front_right_info.transform.CompareTag("User1") || front_right_info.transform.CompareTag("Truck")) || Physics.Raycast(right.transform.position, right.transform.forward, out front_right_info, 5f))
         {
 
             // A hit on an untagged object neither pauses nor resumes, so the vehicle keeps its
@@ -45,7 +47,7 @@ public class Traffic_RayCast : MonoBehaviour {
                 this.gameObject.GetComponent<SWS.navMove>().Pause(0f);
             }
         }
-        else
+        else if (!left_hit)
         {
             // Resume only when both rays miss.
             gameObject.GetComponent<SWS.navMove>().Resume();

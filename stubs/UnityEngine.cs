@@ -221,6 +221,12 @@ namespace UnityEngine {
 		}
 	}
 
+	public static class Mathf {
+		public static int Max (int a, int b) {
+			return Math.Max (a, b);
+		}
+	}
+
 	public static class Time {
 		public static float deltaTime;
 		public static float timeScale = 1;

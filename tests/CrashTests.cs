@@ -50,6 +50,8 @@ public class CrashTests : Session {
 		Engine.Frame (0.02f);
 		Assert.Equal (3, Shown (game));
 		game.RewardedEvents ("Rewind");
+		Engine.Frame (0.02f);
+		Assert.True (route.checkPoints [0].GetComponent<CheckPoint> ().self);
 		Engine.Run (0.2f);
 		Vector3 rewound_to = game.Vehicle.transform.position;
 		Assert.True (rewound_to.z < crashed_at.z - 10);
@@ -70,6 +72,14 @@ public class CrashTests : Session {
 		Assert.False (game.shield.activeSelf);
 		Crash (game);
 		Assert.Equal (2, Shown (game));
+		game = Play (0);
+		Program.DriveRoute (game);
+		Crash (game);
+		game.GamePalyButtons (1);
+		Engine.Frame (0.02f);
+		game.RewardedEvents ("Rewind");
+		Engine.Run (1);
+		Assert.Equal (0, Route (game).currentCheckPoint);
 	}
 
 	[Fact]
@@ -108,6 +118,15 @@ public class CrashTests : Session {
 		Engine.Frame (0.02f);
 		Assert.False (mover.paused);
 		other.tag = "Truck";
+		other.transform.position = car.right_side.transform.position + new Vector3 (0, 0, 3);
+		Engine.Frame (0.02f);
+		Assert.True (mover.paused);
+		other.transform.position = car.right_side.transform.position + new Vector3 (0, 0, 7);
+		Engine.Frame (0.02f);
+		Assert.False (mover.paused);
+		GameObject wall = new GameObject ("Wall");
+		wall.AddComponent<Collider> ();
+		wall.transform.position = car.left_side.transform.position + new Vector3 (0, 0, 3);
 		other.transform.position = car.right_side.transform.position + new Vector3 (0, 0, 3);
 		Engine.Frame (0.02f);
 		Assert.True (mover.paused);

@@ -23,6 +23,7 @@ public class RouteTests : Session {
 	/// </summary>
 	static Game_Manager Complete (int level) {
 		Game_Manager game = Play (level);
+		game.Accelerate ();
 		for (int i = 0; i < 3; i++) {
 			Program.DriveRoute (game);
 		}
@@ -121,6 +122,8 @@ public class RouteTests : Session {
 	public void CompletedLevelUnlocksTheNextOnce () {
 		Game_Manager game = Complete (0);
 		Assert.Equal (5, Shown (game));
+		Engine.Run (271, 0.5f);
+		Assert.Equal (5, Shown (game));
 		Assert.Equal (1, PlayerPrefs.GetInt ("level"));
 		Assert.Equal (1, LevelSelection.play_level);
 		Assert.True (game.next_btn.activeSelf);
@@ -130,6 +133,9 @@ public class RouteTests : Session {
 		game.GamePalyButtons (17);
 		Engine.Run (0.06f);
 		Assert.Equal (1, Find<Game_Manager> ().level);
+		PlayerPrefs.SetInt ("level", 5);
+		Complete (0);
+		Assert.Equal (5, PlayerPrefs.GetInt ("level"));
 	}
 
 	[Fact]
