@@ -23,7 +23,7 @@ public class GameOver_Collision : MonoBehaviour
 
 
 		main_boss=GameObject.FindGameObjectWithTag ("GameManager");
-		boss = (Game_Manager)main_boss.GetComponent <Game_Manager>();
+		boss = main_boss.GetComponent <Game_Manager>();
 	}
 	void OnCollisionEnter(Collision other){
 		

@@ -15,7 +15,7 @@ public class ParkControl : MonoBehaviour {
 	void Start () {
 		timer = 0;
 		start_timer = false;
-		Last_parking = base.gameObject.transform.parent.GetComponent <FinalParking>();
+		Last_parking = gameObject.transform.parent.GetComponent <FinalParking>();
 
 	}
 
