@@ -418,11 +418,11 @@ public class Game_Manager : MonoBehaviour {
 
 	}
 
-	public void user_control_toggle(bool temp){
+	public void user_control_toggle(bool active){
 		for(int i=0;i<User_controls.Length;i++){
-			User_controls[i].SetActive(temp);
+			User_controls[i].SetActive(active);
 		}
-		if (temp) {
+		if (active) {
 			// Restores the saved steering mode, falling back to 0 when none was stored.
 			Steering_Buttons (PlayerPrefs.GetInt ("Steering", 0));
 		} else {
@@ -525,13 +525,13 @@ public class Game_Manager : MonoBehaviour {
 	public void Drive_Side(int j){
 		right_side.GetComponent<Button>().image.overrideSprite=Drive_side_off [0];
 		left_side.GetComponent<Button>().image.overrideSprite=Drive_side_off [1];
-		int steering=PlayerPrefs.GetInt("Steering");
+		int steering_mode=PlayerPrefs.GetInt("Steering");
 		int value = 0;
 		switch (j){
 		case 0 :
 			right_side.GetComponent<Button>().image.overrideSprite=Drive_side_on [0];
 			value=1;
-			if(steering == 0 || steering == 1 || steering == 2 ){
+			if(steering_mode == 0 || steering_mode == 1 || steering_mode == 2 ){
 				acceleration.transform.position = new Vector3(value*x_positions[0],acceleration.transform.position.y,acceleration.transform.position.z);
 				Debug.Log(acceleration.GetComponent <RectTransform>().position.x);
 
@@ -541,7 +541,7 @@ public class Game_Manager : MonoBehaviour {
 				// steering mode.
 				wheel.SetActive(false);
 				wheel.transform.position = new Vector3(value*x_positions[3],wheel.transform.position.y,wheel.transform.position.z);
-				if(steering == 1){
+				if(steering_mode == 1){
 					wheel.SetActive(true);
 				}
 				All_Steerings [0].transform.position = new Vector3 (value * x_positions [4], All_Steerings [0].transform.position.y, All_Steerings [0].transform.position.z);
@@ -551,7 +551,7 @@ public class Game_Manager : MonoBehaviour {
 		case 1 :
 			left_side.GetComponent<Button>().image.overrideSprite=Drive_side_on [1];
 			value=-1;
-			if(steering == 0 || steering == 1 || steering == 2 )
+			if(steering_mode == 0 || steering_mode == 1 || steering_mode == 2 )
 			{
 				acceleration.transform.position = new Vector3(value*x_positions[0]+Screen.width,acceleration.transform.position.y,acceleration.transform.position.z);
 				Debug.Log(acceleration.GetComponent <RectTransform>().position.x);
@@ -559,7 +559,7 @@ public class Game_Manager : MonoBehaviour {
 				gear.transform.position = new Vector3(value*x_positions[2]+Screen.width,gear.transform.position.y,gear.transform.position.z);
 				wheel.SetActive(false);
 				wheel.transform.position = new Vector3(value*x_positions[3]+Screen.width,wheel.transform.position.y,wheel.transform.position.z);
-				if(steering == 1){
+				if(steering_mode == 1){
 					wheel.SetActive(true);
 				}
 				All_Steerings [0].transform.position = new Vector3 (value * x_positions [4]+Screen.width, All_Steerings [0].transform.position.y, All_Steerings [0].transform.position.z);
